@@ -48,10 +48,7 @@ namespace ZalleDor
         private void tmrOnStartAfterLoad_Tick(object sender, EventArgs e) { }
         private void fileTimer_Tick(object sender, EventArgs e) { }
 
-        // Sections C to F (stubs until their files land)
-        private void lvDXSpot_Click(object sender, EventArgs e) { }
-        private void SubscribeRigInterface(RigInterface rig) { }
-        private void SubscribeNetworkBandAndChat(NetworkBandAndChat n) { }
-        private void SubscribeCWSendingComplete() { }
+        private void mnuBand_Click(object sender, EventArgs e) { }
+        private void mnuMode_Click(object sender, EventArgs e) { }
     }
 }
