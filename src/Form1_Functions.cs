@@ -1,13 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Media;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using System.Xml.Linq;
 
 namespace ZalleDor
 {
-    // STUB SKELETON: core, being written.
     public partial class Form1 : Form
     {
-        public Form1() { InitializeComponent(); }
+        #region Form Variables
+
         private bool LoadingForm1 = true;
         private bool accessingDatabase = false;
         private string LastEnteredCall = "";
@@ -21,34 +28,352 @@ namespace ZalleDor
         public NetworkBandAndChat NBaC = new NetworkBandAndChat();
         public frmNetworkDisplay formNetworkDisplay = new frmNetworkDisplay();
 
-        private void LoadColumnWidth() { }
-        private void LoadColumnOrder() { }
-        private void SaveColumnWidth() { }
-        private void SaveColumnOrder() { }
-        private void AssignColors(bool b) { }
-        private void UpdateCustomizedColorsAndFonts() { }
-        private void ResizeCleanup() { }
-        private void mnuBandCheckOnStartup() { }
-        private void mnuModeCheckOnStartup() { }
-        private void mnuBandChangeActions() { }
-        private void AssignLabelsAndEventsOnLoad() { }
-        private void PopulaterMasterSectionList() { }
-        private void SetToolTips() { }
-        private void UpdateClocks() { }
-        private void UpdateTotalOperatingTime() { }
-        private void UpdateTimeLabels() { }
-        private void PopulateExchangeLabels() { }
-        private void ColorSectionsWorkedOnLoad() { }
-        public void UpdateScoreLabels() { }
-        private bool PreLogCheck() { return false; }
-        private void EscReset() { }
-        private void CheckClass() { }
-        private void endToolStripMenuItem_Click(object sender, EventArgs e) { Close(); }
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e) { }
-        private void tmrOnStartAfterLoad_Tick(object sender, EventArgs e) { }
-        private void fileTimer_Tick(object sender, EventArgs e) { }
+        #endregion
 
-        private void mnuBand_Click(object sender, EventArgs e) { }
-        private void mnuMode_Click(object sender, EventArgs e) { }
+        public Form1()
+        {
+            InitializeComponent();
+        }
+
+        #region Load Helpers
+
+        private void AssignLabelsAndEventsOnLoad()
+        {
+            listView1.ColumnReordered += (sender, e) => NeedToSaveColumnOrder = NeedToSaveColumnOrder || !LoadingForm1;
+            listView1.ColumnWidthChanged += (sender, e) => NeedToSaveColumnWidth = NeedToSaveColumnWidth || !LoadingForm1;
+        }
+
+        private void PopulaterMasterSectionList()
+        {
+            CountryList.PopulateMasterPrefixList();         // WPX "sections" are the country prefixes, longest first.
+        }
+
+        private void ColorSectionsWorkedOnLoad()
+        {
+            CheckForNewLabelDisplay();                      // WPX has no section map: the new prefix mark is its counterpart.
+        }
+
+        private void PopulateExchangeLabels()
+        {
+            lblEntryCall.Text = "Call";
+            lblEntryRSTS.Text = "RST Snt";
+            lblEntryRSTR.Text = "RST Rcvd";
+            lblEntrySerialNoR.Text = "# Rcvd";
+            lblEntrySerialNoS.Text = "# Snt";
+            lblEntryMode.Text = "Mode";
+            lblEntryCountryWorked.Text = "Country";
+            lblEntryContinent.Text = "Cont";
+            lblEntryPrefix.Text = "Prefix";
+            lblEntryPoints.Text = "Points";
+        }
+
+        private void SetToolTips()
+        {
+            ToolTip toolTip = new ToolTip(components);
+            toolTip.SetToolTip(txtEntryCall, "Callsign worked.  Space or Tab moves on, Enter logs the contact.");
+            toolTip.SetToolTip(txtEntryRSTS, "Signal report sent.");
+            toolTip.SetToolTip(txtEntryRSTR, "Signal report received.");
+            toolTip.SetToolTip(txtEntrySerialNoR, "Serial number received (T for 0 and N for 9).");
+            toolTip.SetToolTip(txtEntryMode, "Mode (C: CW, S or P: SSB, R or D: RTTY).  Empty: the current mode.");
+            toolTip.SetToolTip(txtEntryCountryWorked, "Country of the station worked.");
+            toolTip.SetToolTip(txtEntryContinent, "Continent of the station worked.");
+            toolTip.SetToolTip(txtEntryPrefix, "WPX prefix of the call.");
+            toolTip.SetToolTip(txtEntryPoints, "Points for this contact.");
+            toolTip.SetToolTip(btnOpTime, "Start or stop tracking the operating time.");
+            toolTip.SetToolTip(btnClear, "Clear the entry fields (Esc).");
+        }
+
+        private void ResizeCleanup()
+        {
+            if (!MainWorker.telnetWorker.TelnetEnabled())
+            {
+                lvDXSpot.Visible = false;
+            }
+        }
+
+        #endregion
+
+        #region Colors and Fonts
+
+        private void AssignColors(bool includeLabels)
+        {
+            BackColor = Variables.FormColor;
+            ForeColor = Variables.FormForeColor;
+            foreach (Control control in Controls)
+            {
+                if (control is TextBox && control.Name.StartsWith("txtEntry"))
+                {
+                    control.BackColor = Variables.TextBoxBackColor;
+                    control.ForeColor = Variables.TextBoxForeColor;
+                }
+            }
+            if (includeLabels)
+            {
+                lblScore.BackColor = lblRecentContacts.BackColor = lblDXList.BackColor = Variables.LabelBackColor;
+                foreach (Label label in new[] { label10, lblScorePoints, label11, label12, lblRate })
+                {
+                    label.ForeColor = Variables.LabelForeColor;
+                }
+            }
+        }
+
+        private void UpdateCustomizedColorsAndFonts()
+        {
+            listView1.Font = Variables.MainListFont;
+            lvDXSpot.Font = Variables.DXListFont;
+            lblScore.Font = Variables.LabelFont;
+            foreach (Label label in new[] { label10, lblScorePoints, label11, label12, lblRate })
+            {
+                label.Font = Variables.FormFont;
+            }
+            foreach (Control control in Controls)
+            {
+                if (control is TextBox && control.Name.StartsWith("txtEntry"))
+                {
+                    control.Font = Variables.TextBoxFont;
+                }
+            }
+        }
+
+        #endregion
+
+        #region Column Width and Order
+
+        private void LoadColumnWidth()
+        {
+            LoadColumnSetting("\\MainListColumnWidth.xml", (column, value) => column.Width = value);
+        }
+
+        private void LoadColumnOrder()
+        {
+            LoadColumnSetting("\\MainListColumnOrder.xml", (column, value) => column.DisplayIndex = value);
+        }
+
+        private void SaveColumnWidth()
+        {
+            SaveColumnSetting("\\MainListColumnWidth.xml", column => column.Width);
+        }
+
+        private void SaveColumnOrder()
+        {
+            SaveColumnSetting("\\MainListColumnOrder.xml", column => column.DisplayIndex);
+        }
+
+        private void LoadColumnSetting(string fileName, Action<ColumnHeader, int> apply)
+        {
+            if (!ApplicationPath.FileExists(MainWorker.userPathSettings + fileName))
+            {
+                return;
+            }
+            List<int> values = XElement.Load(ApplicationPath.LocalPath(MainWorker.userPathSettings + fileName)).Elements().Select(x => (int)x).ToList();
+            foreach (int i in Enumerable.Range(0, Math.Min(values.Count, listView1.Columns.Count)).OrderBy(i => values[i]))     // Ascending, so display indexes do not push each other
+            {
+                apply(listView1.Columns[i], values[i]);
+            }
+        }
+
+        private void SaveColumnSetting(string fileName, Func<ColumnHeader, int> value)
+        {
+            new XElement("Columns", listView1.Columns.Cast<ColumnHeader>().Select(column => new XElement("Column", value(column)))).Save(ApplicationPath.LocalPath(MainWorker.userPathSettings + fileName));
+        }
+
+        #endregion
+
+        #region Band and Mode
+
+        private void mnuBandCheckOnStartup()
+        {
+            foreach (ToolStripMenuItem item in new[] { mnuBand160, mnuBand80, mnuBand40, mnuBand20, mnuBand15, mnuBand10 })
+            {
+                item.Checked = item.Text == Variables.currentBand;
+            }
+            lblBand.Text = Variables.currentBand + " Meters";
+            ColorDXLabelHeadersForCurrentBand();
+        }
+
+        private void mnuModeCheckOnStartup()
+        {
+            foreach (ToolStripMenuItem item in new[] { mnuModeCW, mnuModeSSB, mnuModeRTTY })
+            {
+                item.Checked = item.Text == Variables.currentMode;
+            }
+            lblMode.Text = Variables.currentMode;
+            ColorDXLabelHeadersForCurrentBand();
+        }
+
+        private void mnuBandChangeActions()
+        {
+            mnuBandCheckOnStartup();
+            if (NetworkBandAndChat.NetworkFunctionsEnabled)
+            {
+                NBaC.SendBand();
+            }
+        }
+
+        private void mnuBand_Click(object sender, EventArgs e)
+        {
+            Variables.currentBand = ((ToolStripMenuItem)sender).Text;
+            mnuBandChangeActions();
+            txtEntryCall.Focus();
+        }
+
+        private void mnuMode_Click(object sender, EventArgs e)
+        {
+            Variables.currentMode = ((ToolStripMenuItem)sender).Text;
+            mnuModeCheckOnStartup();
+            txtEntryCall.Focus();
+        }
+
+        #endregion
+
+        #region Menu Toggles
+
+        private void allowDuplicatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MainWorker.AllowDuplicates = !MainWorker.AllowDuplicates;
+            allowDuplicatesToolStripMenuItem.Checked = MainWorker.AllowDuplicates;
+        }
+
+        private void listPreviousContactsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Variables.ListPreviousMatchesOnCallTab = !Variables.ListPreviousMatchesOnCallTab;
+            listPreviousContactsToolStripMenuItem.Checked = Variables.ListPreviousMatchesOnCallTab;
+        }
+
+        private void fillFieldsWhenTabbingFromCallToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Variables.FillFieldsWhenTabbingFromCall = !Variables.FillFieldsWhenTabbingFromCall;
+            fillFieldsWhenTabbingFromCallToolStripMenuItem.Checked = Variables.FillFieldsWhenTabbingFromCall;
+        }
+
+        private void endToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        #endregion
+
+        #region Entry Checks and Score
+
+        private bool PreLogCheck()
+        {
+            if (txtEntryCall.TextLength == 0)
+            {
+                SystemSounds.Beep.Play();
+                lblDialogue.Text = "Please enter a callsign before pressing Enter.";
+                return false;
+            }
+
+            if (txtEntryCountryWorked.TextLength == 0)
+            {
+                MainWorker.SecondFieldEntry(this, txtEntryCall, lblDialogue, lblPossibleDuplicates, lblSmallDialogue);
+            }
+
+            string mode = txtEntryMode.TextLength > 0 ? txtEntryMode.Text : Variables.currentMode;
+            if (!MainWorker.AllowDuplicates && MainWorker.IsDuplicate(txtEntryCall.Text, Variables.currentBand, mode))
+            {
+                SystemSounds.Beep.Play();
+                lblDialogue.Text = txtEntryCall.Text + " is a duplicate on " + Variables.currentBand + " meters " + RigInterface.PH_CWorDig(mode) + ".  The contact was not logged.";
+                return false;
+            }
+            return true;
+        }
+
+        private void CheckClass()
+        {
+            if (!Regex.IsMatch(txtEntryClass.Text, "^[0-9]+[A-Z]$"))
+            {
+                lblDialogue.Text = "The class should be a number followed by one letter, for example 2A.";
+            }
+        }
+
+        public void UpdateScoreLabels()
+        {
+            int prefixes = lstCountryWorked160.Items.Count;
+            label10.Text = "QSOs: " + QSOList.QSOlist.Count;
+            lblScorePoints.Text = "Points: " + MainWorker.TotalContactPoints;
+            label11.Text = "Prefixes: " + prefixes;
+            label12.Text = "Score: " + (MainWorker.TotalContactPoints * prefixes);
+            lblSerialNext.Text = (QSOList.QSOlist.Count + 1).ToString();
+
+            WebContestStatusUploader.LabelScore1 = label10.Text;
+            WebContestStatusUploader.LabelScore2 = lblScorePoints.Text;
+            WebContestStatusUploader.LabelScore3 = label11.Text;
+            WebContestStatusUploader.LabelScore4 = label12.Text;
+        }
+
+        private void EscReset()
+        {
+            FormFunctions.ClearAllEntryTextBoxes(this);
+            lblDialogue.Text = "";
+            lblPossibleDuplicates.Text = "";
+            MainWorker.ListCallsInMainList(this, listView1, -1);
+            txtEntryCall.Focus();
+        }
+
+        #endregion
+
+        #region Timers and Background Worker
+
+        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            AccessDatabaseManager.InsertRecord(MainWorker.userPathFile, (VariablesQSORecord)e.Argument);
+        }
+
+        private void tmrOnStartAfterLoad_Tick(object sender, EventArgs e)
+        {
+            tmrOnStartAfterLoad.Enabled = false;
+            WatchList.OpenWatchListFile();
+            Backup.StartBackupTimer();
+        }
+
+        private void fileTimer_Tick(object sender, EventArgs e)
+        {
+            UpdateClocks();
+            if (TrackOperatingTime)
+            {
+                Variables.TotalOperatingTime = Variables.TotalOperatingTime + fileTimer.Interval / 1000.0;
+                UpdateTotalOperatingTime();
+            }
+            UpdateTimeLabels();
+
+            // Another PC logging to the same file: reload it as OnStart does.
+            if (!(NetworkLogging.TCPNetworkLogging && NetworkLogging.TCPNetworkClient) && !backgroundWorker1.IsBusy && AccessDatabaseManager.CountRecords(MainWorker.userPathFile) != MainWorker.CCounter)
+            {
+                MainWorker.OpenLogFile(MainWorker.userPathFile);
+                UpdateMultiplierListsOnLoad();
+                ColorSectionsWorkedOnLoad();
+                UpdateScoreLabels();
+                MainWorker.ListCallsInMainList(this, listView1, -1);
+            }
+        }
+
+        private void UpdateClocks()
+        {
+            lblTimeUTC.Text = DateTime.UtcNow.ToString("HH:mm:ss");
+        }
+
+        private void UpdateTotalOperatingTime()
+        {
+            TimeSpan total = TimeSpan.FromSeconds(Variables.TotalOperatingTime);
+            totalOperatingTimeToolStripMenuItem.Text = "Total Operating Time: " + ((int)total.TotalHours).ToString("00") + total.ToString("\\:mm\\:ss");
+        }
+
+        private void UpdateTimeLabels()
+        {
+            int rate = 0;
+            foreach (VariablesQSORecord record in QSOList.QSOlist)
+            {
+                DateTime logged;
+                if (DateTime.TryParseExact(record.fldDateStr + " " + record.fldTimeOnStr, "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out logged)
+                    && logged > DateTime.UtcNow.AddMinutes(-60) && (!qSOsHrRateThisPCOnlyToolStripMenuItem.Checked || record.fldComputerName == Dns.GetHostName()))
+                {
+                    rate++;
+                }
+            }
+            lblRate.Text = "Rate: " + rate + " / hr";
+        }
+
+        #endregion
     }
 }

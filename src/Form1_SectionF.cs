@@ -3,9 +3,25 @@ using System.Windows.Forms;
 
 namespace ZalleDor
 {
-    // STUB SKELETON: to be replaced by the section F helper.
     public partial class Form1 : Form
     {
-        private void SubscribeCWSendingComplete() { }
+        #region CW Sending Complete
+
+        private void SubscribeCWSendingComplete()
+        {
+            CW.SendingComplete += CW_SendingComplete;
+        }
+
+        private void CW_SendingComplete(object sender, EventArgs e)
+        {
+            if (lblSmallDialogue.InvokeRequired)
+            {
+                lblSmallDialogue.BeginInvoke(new EventHandler(CW_SendingComplete), sender, e);
+                return;
+            }
+            lblSmallDialogue.Visible = false;
+        }
+
+        #endregion
     }
 }
