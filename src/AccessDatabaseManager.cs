@@ -11,6 +11,7 @@ namespace ZalleDor
         private static readonly object databaseLock = new object();
         private static SqliteConnection connection;
         private static readonly FieldInfo[] recordFields = typeof(VariablesQSORecord).GetFields();
+        private static readonly string[] columnNames = Array.ConvertAll(recordFields, field => field.Name);
 
         private static SqliteCommand Command(string path, string text)
         {
@@ -54,14 +55,9 @@ namespace ZalleDor
 
         public static void InsertRecord(string path, VariablesQSORecord record)
         {
-            List<string> names = new List<string>();
-            foreach (FieldInfo field in recordFields)
-            {
-                names.Add(field.Name);
-            }
             lock (databaseLock)
             {
-                SqliteCommand insert = Command(path, "INSERT INTO tblContacts (" + string.Join(", ", names) + ") VALUES (@" + string.Join(", @", names) + ")");
+                SqliteCommand insert = Command(path, "INSERT INTO tblContacts (" + string.Join(", ", columnNames) + ") VALUES (@" + string.Join(", @", columnNames) + ")");
                 foreach (FieldInfo field in recordFields)
                 {
                     insert.Parameters.AddWithValue("@" + field.Name, field.GetValue(record) ?? "");

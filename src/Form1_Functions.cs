@@ -70,17 +70,17 @@ namespace ZalleDor
         private void SetToolTips()
         {
             ToolTip toolTip = new ToolTip(components);
-            toolTip.SetToolTip(txtEntryCall, "Callsign worked.  Space or Tab moves on, Enter logs the contact.");
-            toolTip.SetToolTip(txtEntryRSTS, "Signal report sent.");
-            toolTip.SetToolTip(txtEntryRSTR, "Signal report received.");
-            toolTip.SetToolTip(txtEntrySerialNoR, "Serial number received (T for 0 and N for 9).");
-            toolTip.SetToolTip(txtEntryMode, "Mode (C: CW, S or P: SSB, R or D: RTTY).  Empty: the current mode.");
-            toolTip.SetToolTip(txtEntryCountryWorked, "Country of the station worked.");
-            toolTip.SetToolTip(txtEntryContinent, "Continent of the station worked.");
-            toolTip.SetToolTip(txtEntryPrefix, "WPX prefix of the call.");
-            toolTip.SetToolTip(txtEntryPoints, "Points for this contact.");
-            toolTip.SetToolTip(btnOpTime, "Start or stop tracking the operating time.");
-            toolTip.SetToolTip(btnClear, "Clear the entry fields (Esc).");
+            toolTip.SetToolTip(txtEntryCall, "Callsign: Space or Tab moves on, Enter logs");
+            toolTip.SetToolTip(txtEntryRSTS, "RST sent");
+            toolTip.SetToolTip(txtEntryRSTR, "RST received");
+            toolTip.SetToolTip(txtEntrySerialNoR, "Serial number received (T = 0, N = 9)");
+            toolTip.SetToolTip(txtEntryMode, "Mode (C, S, P, R, D); empty: current mode");
+            toolTip.SetToolTip(txtEntryCountryWorked, "Country");
+            toolTip.SetToolTip(txtEntryContinent, "Continent");
+            toolTip.SetToolTip(txtEntryPrefix, "WPX prefix");
+            toolTip.SetToolTip(txtEntryPoints, "Points");
+            toolTip.SetToolTip(btnOpTime, "Operating time tracking");
+            toolTip.SetToolTip(btnClear, "Clear the entry (Esc)");
         }
 
         private void ResizeCleanup()

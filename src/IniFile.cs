@@ -4,9 +4,7 @@ using ZalleDor;
 
 namespace Ini
 {
-    /// <summary>
-    /// Reads and writes a Windows style settings file ([Section] and Key=Value lines) in managed code.
-    /// </summary>
+    // A Windows style settings file ([Section] and Key=Value lines), read and written in managed code.
     public class IniFile
     {
         public string path;
@@ -16,53 +14,46 @@ namespace Ini
             path = ApplicationPath.LocalPath(INIPath);
         }
 
+        // Index of the key's line in its section, or where it belongs (-1: no such section).
+        private static int FindKey(List<string> lines, string Section, string Key, out int end)
+        {
+            int start = lines.IndexOf("[" + Section + "]");
+            for (end = start + 1; start > -1 && end < lines.Count && !lines[end].StartsWith("["); end++)
+            {
+                if (lines[end].StartsWith(Key + "="))
+                {
+                    return end;
+                }
+            }
+            return -1;
+        }
+
         public void IniWriteValue(string Section, string Key, string Value)
         {
             List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
-            int sectionLine = lines.IndexOf("[" + Section + "]");
-            if (sectionLine == -1)
+            int end;
+            int line = FindKey(lines, Section, Key, out end);
+            if (line > -1)
             {
-                lines.Add("[" + Section + "]");
-                lines.Add(Key + "=" + Value);
+                lines[line] = Key + "=" + Value;
+            }
+            else if (lines.Contains("[" + Section + "]"))
+            {
+                lines.Insert(end, Key + "=" + Value);
             }
             else
             {
-                int i = sectionLine + 1;
-                for (; i < lines.Count && !lines[i].StartsWith("["); i++)
-                {
-                    if (lines[i].StartsWith(Key + "="))
-                    {
-                        lines[i] = Key + "=" + Value;
-                        break;
-                    }
-                }
-                if (i == lines.Count || lines[i].StartsWith("["))
-                {
-                    lines.Insert(i, Key + "=" + Value);
-                }
+                lines.AddRange(new[] { "[" + Section + "]", Key + "=" + Value });
             }
             File.WriteAllLines(path, lines);
         }
 
         public string IniReadValue(string Section, string Key)
         {
-            if (!File.Exists(path))
-            {
-                return "";
-            }
-            bool inSection = false;
-            foreach (string line in File.ReadAllLines(path))
-            {
-                if (line.StartsWith("["))
-                {
-                    inSection = line == "[" + Section + "]";
-                }
-                else if (inSection && line.StartsWith(Key + "="))
-                {
-                    return line.Substring(Key.Length + 1);
-                }
-            }
-            return "";
+            List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>();
+            int end;
+            int line = FindKey(lines, Section, Key, out end);
+            return line > -1 ? lines[line].Substring(Key.Length + 1) : "";
         }
     }
 }

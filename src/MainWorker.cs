@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -25,20 +24,18 @@ namespace ZalleDor
 
         // Settings of the other classes kept in Settings.ini (section = class, key = field), beside every field of Variables.
         private static readonly string[] OtherSettings = {
-            "MainWorker.AllowDuplicates", "MainWorker.RefreshRate", "TelnetWorker.ClusterHost", "TelnetWorker.ClusterPort", "TelnetWorker.ClusterEnabled",
-            "DXFiltering.JumpToNextDXSpotOnEntry", "RigInterface.RigName", "RigInterface.PortName", "RigInterface.BaudRate",
-            "NetworkBandAndChat.NetworkFunctionsEnabled", "NetworkBandAndChat.ServerName", "NetworkBandAndChat.thisClientName", "NetworkBandAndChat.NetworkPort",
-            "NetworkLogging.TCPNetworkLogging", "NetworkLogging.TCPNetworkClient", "N3FJPTCP.APIPort", "SuperCheckPartial.SCPEnabled",
-            "SuperCheckPartial.showResultsOnSeperateForm", "WebContestStatusUploader.UploadEnabled", "WebContestStatusUploader.UploadURL",
-            "WebContestStatusUploader.UploadMinutes" };
+            "MainWorker AllowDuplicates RefreshRate", "TelnetWorker ClusterHost ClusterPort ClusterEnabled", "DXFiltering JumpToNextDXSpotOnEntry",
+            "RigInterface RigName PortName BaudRate", "NetworkBandAndChat NetworkFunctionsEnabled ServerName thisClientName NetworkPort",
+            "NetworkLogging TCPNetworkLogging TCPNetworkClient", "N3FJPTCP APIPort", "SuperCheckPartial SCPEnabled showResultsOnSeperateForm",
+            "WebContestStatusUploader UploadEnabled UploadURL UploadMinutes" };
 
-        // Main list columns in the order of the headers set in Form1_Load ("" = Date / Time).
-        private static readonly string[] ListColumnFields = ("fldPrimaryKey fldAge fldARCI fldBand fldCall fldCategory fldCheck fldClass fldComments " +
-            "fldComputerName fldContestID fldContinent fldCountryDXCC fldCountryWorked fldCountyR fldCountyS fldCQZone  fldFists fldFrequency fldFuture1 " +
-            "fldFuture2 fldGridR fldGridS fldIARUZone fldInitials fldIOTA fldITUZone fldLightHouse fldMode fldModeContest fldNameR fldNameS fldOperator " +
-            "fldOther1 fldOther2 fldOther3 fldOther4 fldOther5 fldOther6 fldOther7 fldOther8 fldPoints fldPower fldPrecedence fldPrefix fldPropMode " +
-            "fldQSLConfByR fldQSLConfByS fldQSLR fldQSLS fldQTHGroup fldRstR fldRstS fldSatName fldSection fldSerialNoR fldSerialNoS fldSPC fldSPCNum " +
-            "fldState fldStation fldTenTen fldTimeOffStr fldTransmitterID").Split(' ');
+        // Main list columns (fields less "fld") in the order of the headers set in Form1_Load ("" = Date / Time).
+        private static readonly string[] ListColumnFields = ("PrimaryKey Age ARCI Band Call Category Check Class Comments " +
+            "ComputerName ContestID Continent CountryDXCC CountryWorked CountyR CountyS CQZone  Fists Frequency Future1 " +
+            "Future2 GridR GridS IARUZone Initials IOTA ITUZone LightHouse Mode ModeContest NameR NameS Operator " +
+            "Other1 Other2 Other3 Other4 Other5 Other6 Other7 Other8 Points Power Precedence Prefix PropMode " +
+            "QSLConfByR QSLConfByS QSLR QSLS QTHGroup RstR RstS SatName Section SerialNoR SerialNoS SPC SPCNum " +
+            "State Station TenTen TimeOffStr TransmitterID").Split(' ');
 
         #endregion
 
@@ -56,8 +53,11 @@ namespace ZalleDor
             }
             foreach (string setting in OtherSettings)
             {
-                string[] parts = setting.Split('.');
-                fields.Add(Type.GetType("ZalleDor." + parts[0]).GetField(parts[1]));
+                string[] names = setting.Split(' ');
+                for (int i = 1; i < names.Length; i++)
+                {
+                    fields.Add(Type.GetType("ZalleDor." + names[0]).GetField(names[i]));
+                }
             }
             return fields;
         }
@@ -160,7 +160,7 @@ namespace ZalleDor
                 }
                 else
                 {
-                    item.SubItems.Add(Convert.ToString(typeof(VariablesQSORecord).GetField(ListColumnFields[i]).GetValue(record)));
+                    item.SubItems.Add(Convert.ToString(typeof(VariablesQSORecord).GetField("fld" + ListColumnFields[i]).GetValue(record)));
                 }
             }
             return item;
@@ -219,24 +219,25 @@ namespace ZalleDor
                 return;
             }
 
-            CountryRecord country = CountryList.LookupCall(call);
+            Control.ControlCollection controls = form.Controls;
+            CountryRecord country = CountryList.LookupCall(call) ?? new CountryRecord { Name = "NOT FOUND", Continent = "", CQZone = "", ITUZone = "" };
             CountryRecord home = CountryList.FindCountry(Variables.userCountry);
-            form.Controls["txtEntryPrefix"].Text = CountryList.WPXPrefix(call);
-            form.Controls["txtEntryCountryWorked"].Text = country == null ? "NOT FOUND" : country.Name;
-            form.Controls["txtEntryContinent"].Text = country == null ? "" : country.Continent;
-            form.Controls["txtEntryCQZone"].Text = country == null ? "" : country.CQZone;
-            form.Controls["txtEntryITUz"].Text = country == null ? "" : country.ITUZone;
-            if (country != null && home != null)
+            controls["txtEntryPrefix"].Text = CountryList.WPXPrefix(call);
+            controls["txtEntryCountryWorked"].Text = country.Name;
+            controls["txtEntryContinent"].Text = country.Continent;
+            controls["txtEntryCQZone"].Text = country.CQZone;
+            controls["txtEntryITUz"].Text = country.ITUZone;
+            if (country.Prefixes != null && home != null)
             {
-                form.Controls["lblFormBearing"].Text = "Bearing: " + Math.Round(CountryList.Bearing(home.Latitude, home.Longitude, country.Latitude, country.Longitude)).ToString();
+                controls["lblFormBearing"].Text = "Bearing: " + Math.Round(CountryList.Bearing(home.Latitude, home.Longitude, country.Latitude, country.Longitude));
             }
 
-            string mode = form.Controls["txtEntryMode"].Text.Length > 0 ? form.Controls["txtEntryMode"].Text : Variables.currentMode;
+            string mode = controls["txtEntryMode"].Text.Length > 0 ? controls["txtEntryMode"].Text : Variables.currentMode;
             lblPossibleDuplicates.Text = IsDuplicate(call, Variables.currentBand, mode) ? "Dupe: " + call + " on " + Variables.currentBand + " " + RigInterface.PH_CWorDig(mode) : "";
 
             if (Variables.ListPreviousMatchesOnCallTab)
             {
-                ListRecordsInMainList(form, (ListView)form.Controls["listView1"], QSOList.QSOlist.FindAll(r => r.fldCall == call));
+                ListRecordsInMainList(form, (ListView)controls["listView1"], QSOList.QSOlist.FindAll(r => r.fldCall == call));
             }
 
             if (SuperCheckPartial.SCPEnabled && !SuperCheckPartial.showResultsOnSeperateForm)
@@ -254,13 +255,13 @@ namespace ZalleDor
             string[] history = HistoryFile.FindCall(call);
             if (Variables.FillFieldsWhenTabbingFromCall && history != null)
             {
-                if (form.Controls["txtEntryNameR"].Text.Length == 0)
+                if (controls["txtEntryNameR"].Text.Length == 0)
                 {
-                    form.Controls["txtEntryNameR"].Text = history[0];
+                    controls["txtEntryNameR"].Text = history[0];
                 }
-                if (form.Controls["txtEntryState"].Text.Length == 0)
+                if (controls["txtEntryState"].Text.Length == 0)
                 {
-                    form.Controls["txtEntryState"].Text = history[1];
+                    controls["txtEntryState"].Text = history[1];
                 }
             }
         }

@@ -3,8 +3,6 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.Net;
 using System.Windows.Forms;
-using Ini;
-using static ZalleDor.ApplicationPath;
 
 namespace ZalleDor
 {
@@ -16,21 +14,8 @@ namespace ZalleDor
         public static int UploadMinutes = 5;
         static System.Threading.Timer uploadTimer;
 
+        // The three settings are loaded from Settings.ini with the others (MainWorker.LoadSettings): (re)start the upload timer.
         public static void LoadPreferences()
-        {
-            string settingsFile = MainWorker.userPathSettings + "\\Settings.ini";
-            if (FileExists(settingsFile))
-            {
-                IniFile ini = new IniFile(settingsFile);
-                string section = "WebContestStatusUploader";
-                bool.TryParse(ini.IniReadValue(section, "UploadEnabled"), out UploadEnabled);
-                UploadURL = ini.IniReadValue(section, "UploadURL");
-                if (!int.TryParse(ini.IniReadValue(section, "UploadMinutes"), out UploadMinutes)) UploadMinutes = 5;
-            }
-            StartUploadTimer();
-        }
-
-        public static void StartUploadTimer()
         {
             uploadTimer?.Dispose();
             int interval = UploadMinutes * 60000;
@@ -103,7 +88,7 @@ namespace ZalleDor
             WebContestStatusUploader.UploadURL = txtURL.Text.Trim();
             WebContestStatusUploader.UploadMinutes = (int)numMinutes.Value;
             MainWorker.SaveSettings();
-            WebContestStatusUploader.StartUploadTimer();
+            WebContestStatusUploader.LoadPreferences();
             Close();
         }
     }

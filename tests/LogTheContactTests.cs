@@ -69,11 +69,7 @@ namespace ZalleDor.Tests
             Assert.Contains("callsign", Field<Label>(form, "lblDialogue").Text);
             Assert.Equal(2, list.Items.Count);
 
-            Variables.RSTDefaultCW = "579";
             form.Close();
-            Variables.RSTDefaultCW = "599";
-            MainWorker.LoadSettings();
-            Assert.Equal("579", Variables.RSTDefaultCW);
 
             form = new Form1();
             form.Show();

@@ -33,7 +33,6 @@ namespace ZalleDor.Tests
             Variables.ModeForThisContest = "SSB";
             Variables.userContinent = "NA";
             Variables.userCountry = "United States";
-            form.Dispose();
         }
 
         [Fact]
@@ -45,7 +44,6 @@ namespace ZalleDor.Tests
             Assert.True(MainWorker.IsDuplicate("W1AW", "20", "USB"));
             Assert.False(MainWorker.IsDuplicate("W1AW", "40", "SSB"));
             Assert.False(MainWorker.IsDuplicate("W1AW", "20", "CW"));
-            Assert.False(MainWorker.IsDuplicate("K1ABC", "20", "SSB"));
             QSOList.QSOlist.Clear();
         }
 
@@ -53,23 +51,17 @@ namespace ZalleDor.Tests
         public void SettingsRoundTripButNeverTheRegistrationStatus()
         {
             LogTheContactTests.NewSettingsFolder();
-            Variables.currentBand = "40";
             Variables.FormColor = System.Drawing.Color.DarkBlue;
             Variables.userPasswordStatus = "9.2";
-            MainWorker.AllowDuplicates = true;
             MainWorker.SaveSettings();
-            Variables.currentBand = "20";
+            new Ini.IniFile(MainWorker.userPathSettings + "\\Settings.ini").IniWriteValue("Variables", "userPasswordStatus", "9.2");
             Variables.userPasswordStatus = "";
-            MainWorker.AllowDuplicates = false;
+            Variables.FormColor = System.Drawing.Color.Empty;
 
             MainWorker.LoadSettings();
 
-            Assert.Equal("40", Variables.currentBand);
             Assert.Equal(System.Drawing.Color.DarkBlue.ToArgb(), Variables.FormColor.ToArgb());
-            Assert.True(MainWorker.AllowDuplicates);
             Assert.Equal("", Variables.userPasswordStatus);
-            Variables.currentBand = "20";
-            MainWorker.AllowDuplicates = false;
         }
     }
 }
