@@ -18,7 +18,7 @@ namespace ZalleDor
             base.Dispose(disposing);
         }
 
-        #region Windows Form Designer generated code
+        #region Windows Form Designer code
 
         private void InitializeComponent()
         {
@@ -230,8 +230,8 @@ namespace ZalleDor
         private TextBox txtEntryQSLR = new TextBox { Name = "txtEntryQSLR", Visible = false };
         private TextBox txtEntryQSLS = new TextBox { Name = "txtEntryQSLS", Visible = false };
         private TextBox txtEntryQTHGroup = new TextBox { Name = "txtEntryQTHGroup", Visible = false };
-        private TextBox txtEntryRSTR = new TextBox { Font = entryFont, Location = new Point(340, 56), Name = "txtEntryRSTR", Size = new Size(80, 29), TabIndex = 2 };
-        private TextBox txtEntryRSTS = new TextBox { Font = entryFont, Location = new Point(250, 56), Name = "txtEntryRSTS", Size = new Size(80, 29), TabIndex = 1 };
+        private TextBox txtEntryRSTR = new TextBox { Font = entryFont, Location = new Point(250, 56), Name = "txtEntryRSTR", Size = new Size(80, 29), TabIndex = 1 };
+        private TextBox txtEntryRSTS = new TextBox { Font = entryFont, Location = new Point(340, 56), Name = "txtEntryRSTS", Size = new Size(80, 29), TabIndex = 2 };
         private TextBox txtEntrySPC = new TextBox { Name = "txtEntrySPC", Visible = false };
         private TextBox txtEntrySatName = new TextBox { Name = "txtEntrySatName", Visible = false };
         private TextBox txtEntrySection = new TextBox { Name = "txtEntrySection", Visible = false };
@@ -299,8 +299,8 @@ namespace ZalleDor
         private Button btnClear = new Button { Location = new Point(1310, 183), Size = new Size(180, 45), TabIndex = 52, Text = "Clear" };
         private MenuStrip menuStrip1 = new MenuStrip { Location = new Point(0, 0), Name = "menuStrip1", Size = new Size(1904, 24) };
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
-        private Label lblEntryRSTS = new Label { Location = new Point(250, 34), Size = new Size(80, 20) };
-        private Label lblEntryRSTR = new Label { Location = new Point(340, 34), Size = new Size(80, 20) };
+        private Label lblEntryRSTS = new Label { Location = new Point(340, 34), Size = new Size(80, 20) };
+        private Label lblEntryRSTR = new Label { Location = new Point(250, 34), Size = new Size(80, 20) };
         private Label lblEntrySerialNoR = new Label { Location = new Point(430, 34), Size = new Size(100, 20) };
         private Label lblEntrySerialNoS = new Label { Location = new Point(540, 34), Size = new Size(100, 20) };
         private Label lblEntryMode = new Label { Location = new Point(650, 34), Size = new Size(90, 20) };

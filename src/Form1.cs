@@ -722,7 +722,7 @@ namespace ZalleDor
             txtEntrySpcNum.Text = "";
             txtEntryMode.Text = "";
             txtEntryBand.Text = "";
-            txtEntryFrequency.Text = "";
+            txtEntryFrequency.Text = RFI.Frequency;
             txtEntryContinent.Text = "";
             txtEntryCountryWorked.Text = "";
             txtEntrySerialNoR.Text = "";

@@ -35,7 +35,7 @@ namespace ZalleDor
             InitializeComponent();
         }
 
-        #region Load Helpers
+        #region OnStart Methods
 
         private void AssignLabelsAndEventsOnLoad()
         {
@@ -305,6 +305,7 @@ namespace ZalleDor
         private void EscReset()
         {
             FormFunctions.ClearAllEntryTextBoxes(this);
+            txtEntryFrequency.Text = RFI.Frequency;
             lblDialogue.Text = "";
             lblPossibleDuplicates.Text = "";
             MainWorker.ListCallsInMainList(this, listView1, -1);

@@ -83,7 +83,7 @@ namespace ZalleDor
         public static void TabToNextField(object sender, KeyPressEventArgs e)
         {
             Control c = (Control)sender;
-            c.FindForm().SelectNextControl(c, true, true, true, true);
+            c.BeginInvoke(new Action(() => c.FindForm().SelectNextControl(c, true, true, true, true)));   // After the key press is handled, as a Tab key would
         }
 
         public static void SetTextToControl(Form form, Control control, string text) { SafeInvoke(form, () => control.Text = text); }
