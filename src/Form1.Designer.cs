@@ -292,7 +292,7 @@ namespace ZalleDor
         private Timer tmrTCPCheckRequest;
         private Timer tmrWinkeyStatus;
         private Timer LooptimerDelay;
-        private ListView listView1 = new ListView { FullRowSelect = true, Location = new Point(10, 420), Name = "listView1", Size = new Size(1380, 560), TabIndex = 53, View = View.Details };
+        private ListView listView1 = new ListView { AllowColumnReorder = true, FullRowSelect = true, Location = new Point(10, 420), Name = "listView1", Size = new Size(1380, 560), TabIndex = 53, View = View.Details };
         private ListView lvDXSpot = new ListView { FullRowSelect = true, Location = new Point(700, 420), Name = "lvDXSpot", Size = new Size(690, 560), TabIndex = 54, View = View.Details, Visible = false };
         private ListBox lstCountryWorked160 = new ListBox { Location = new Point(1400, 420), Size = new Size(120, 100), Sorted = true, TabIndex = 56, Visible = false };
         private Button btnOpTime = new Button { Location = new Point(1310, 128), Size = new Size(180, 45), TabIndex = 51, Text = "Start tracking op time" };

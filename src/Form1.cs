@@ -857,7 +857,7 @@ namespace ZalleDor
                 }
 
                 int asciiCode = StringFunctions.AsciiValueSingleCharacterString(txtEntryCall.Text.Substring(txtEntryCall.TextLength - 1, 1));
-                if (txtEntryRSTR.TextLength == 0 && index > -1 && asciiCode > 64 && asciiCode < 91 && txtEntryCall.SelectionStart == txtEntryCall.TextLength && !Variables.LeapOverRSTFields) // Call must be valid alphabetical characters and cursor at end to move on, skip for leaping RST
+                if (txtEntryRSTR.TextLength == 0 && index > -1 && asciiCode > 64 && asciiCode < 91 && txtEntryCall.SelectionStart == txtEntryCall.TextLength && !Variables.LeapOverRSTFields && Variables.RecordRST) // Call must be valid alphabetical characters and cursor at end to move on, skip for leaping RST
                 {
                     txtEntryRSTR.Text = e.KeyChar.ToString();
                     txtEntryRSTR.SelectionLength = 0;

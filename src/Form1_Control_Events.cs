@@ -537,7 +537,7 @@ namespace ZalleDor
 
             if (openHelpResult == DialogResult.Yes)
             {
-                System.Diagnostics.Process.Start("http://www.contestsoft.example/help");
+                MiscellaneousFunctions.OpenWebAddress("http://www.contestsoft.example/help");
             }
         }
 
@@ -1034,7 +1034,7 @@ namespace ZalleDor
 
             if (donateResult == DialogResult.Yes)
             {
-                System.Diagnostics.Process.Start("http://www.contestsoft.example/donations.html");
+                MiscellaneousFunctions.OpenWebAddress("http://www.contestsoft.example/donations.html");
             }
         }
 

@@ -208,6 +208,12 @@ namespace ZalleDor
             MessageBox.Show(Constants.FullTitle + "\n\n" + (Variables.userPasswordStatus == "9.2" ? "Registered to: " + Variables.RegistrationCall : "Unregistered"), "About");
         }
 
+        public static void OpenWebAddress(string address)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", address);    // Mono's shell execute does not run xdg-open
+            else System.Diagnostics.Process.Start(address);
+        }
+
         public static string ConvertBearingToLetters(double degrees)
         {
             string[] points = { "N", "NNE", "NE", "ENE", "E", "ESE", "SE", "SSE", "S", "SSW", "SW", "WSW", "W", "WNW", "NW", "NNW" };
