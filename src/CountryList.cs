@@ -71,15 +71,12 @@ namespace ZalleDor
 
         public static CountryRecord LookupCall(string call)
         {
-            LoadCountries();
+            if (MasterPrefixList.Count == 0) PopulateMasterPrefixList();
             string[] parts = CallParts(call);
             string lookup = "0123456789".Contains(parts[1]) ? parts[0] : parts[1];    // K1ABC/4: K1ABC, DL/W1AW: DL
-            CountryRecord found = null;
-            int longest = 0;
-            foreach (CountryRecord country in Countries)
-                foreach (string p in country.Prefixes)
-                    if (p.Length > longest && lookup.StartsWith(p)) { found = country; longest = p.Length; }
-            return found;
+            foreach (string p in MasterPrefixList)    // Longest first
+                if (lookup.StartsWith(p)) return Countries.Find(c => Array.IndexOf(c.Prefixes, p) > -1);
+            return null;
         }
 
         public static CountryRecord FindCountry(string name)
