@@ -804,7 +804,7 @@ namespace ZalleDor
                 bool thisBandButtonIsChecked = false;
                 thisBandButtonIsChecked = true;
 
-                if (lstCountryWorked160.FindString(txtEntryPrefix.Text) > -1)
+                if (lstCountryWorked160.FindStringExact(txtEntryPrefix.Text) > -1)
                 {
                     return;
                 }

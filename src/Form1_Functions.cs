@@ -79,8 +79,6 @@ namespace ZalleDor
             toolTip.SetToolTip(txtEntryContinent, "Continent");
             toolTip.SetToolTip(txtEntryPrefix, "WPX prefix");
             toolTip.SetToolTip(txtEntryPoints, "Points");
-            toolTip.SetToolTip(btnOpTime, "Operating time tracking");
-            toolTip.SetToolTip(btnClear, "Clear the entry (Esc)");
         }
 
         private void ResizeCleanup()
@@ -221,6 +219,7 @@ namespace ZalleDor
         {
             Variables.currentMode = ((ToolStripMenuItem)sender).Text;
             mnuModeCheckOnStartup();
+            mnuBandChangeActions();
             txtEntryCall.Focus();
         }
 
@@ -264,10 +263,8 @@ namespace ZalleDor
                 return false;
             }
 
-            if (txtEntryCountryWorked.TextLength == 0)
-            {
-                MainWorker.SecondFieldEntry(this, txtEntryCall, lblDialogue, lblPossibleDuplicates, lblSmallDialogue);
-            }
+            MainWorker.OverrideMode(txtEntryMode);
+            MainWorker.SecondFieldEntry(this, txtEntryCall, lblDialogue, lblPossibleDuplicates, lblSmallDialogue);
 
             string mode = txtEntryMode.TextLength > 0 ? txtEntryMode.Text : Variables.currentMode;
             if (!MainWorker.AllowDuplicates && MainWorker.IsDuplicate(txtEntryCall.Text, Variables.currentBand, mode))
@@ -295,6 +292,7 @@ namespace ZalleDor
             label11.Text = "Prefixes: " + prefixes;
             label12.Text = "Score: " + (MainWorker.TotalContactPoints * prefixes);
             lblSerialNext.Text = (QSOList.QSOlist.Count + 1).ToString();
+            CheckForNewLabelDisplay();
 
             WebContestStatusUploader.LabelScore1 = label10.Text;
             WebContestStatusUploader.LabelScore2 = lblScorePoints.Text;

@@ -16,7 +16,7 @@ namespace ZalleDor
             if (!FileExists(historyFile)) return;
             foreach (string workString in ReadAsciiFile(historyFile, true))
             {
-                string[] valueStrings = workString.Split(',');
+                string[] valueStrings = (workString + ",,").Split(',');
                 historyRecords[valueStrings[0].ToUpper()] = new string[] { valueStrings[1], valueStrings[2] };
             }
         }

@@ -227,10 +227,7 @@ namespace ZalleDor
             controls["txtEntryContinent"].Text = country.Continent;
             controls["txtEntryCQZone"].Text = country.CQZone;
             controls["txtEntryITUz"].Text = country.ITUZone;
-            if (country.Prefixes != null && home != null)
-            {
-                controls["lblFormBearing"].Text = "Bearing: " + Math.Round(CountryList.Bearing(home.Latitude, home.Longitude, country.Latitude, country.Longitude));
-            }
+            controls["lblFormBearing"].Text = country.Prefixes != null && home != null ? "Bearing: " + Math.Round(CountryList.Bearing(home.Latitude, home.Longitude, country.Latitude, country.Longitude)) : "Bearing:";
 
             string mode = controls["txtEntryMode"].Text.Length > 0 ? controls["txtEntryMode"].Text : Variables.currentMode;
             lblPossibleDuplicates.Text = IsDuplicate(call, Variables.currentBand, mode) ? "Dupe: " + call + " on " + Variables.currentBand + " " + RigInterface.PH_CWorDig(mode) : "";
@@ -243,6 +240,12 @@ namespace ZalleDor
             if (SuperCheckPartial.SCPEnabled && !SuperCheckPartial.showResultsOnSeperateForm)
             {
                 lblSmallDialogue.Text = "SCP: " + string.Join(" ", SuperCheckPartial.Matches(call).ToArray());
+                lblSmallDialogue.Visible = true;
+            }
+
+            if (LoTWUsers.CheckIfInList(call))
+            {
+                lblSmallDialogue.Text = "LoTW";
                 lblSmallDialogue.Visible = true;
             }
 

@@ -26,7 +26,7 @@ namespace ZalleDor
 
         public static void Open()
         {
-            if (!api.Listen(IPAddress.Loopback, APIPort))
+            if (!api.Listen(IPAddress.Any, APIPort))
             {
                 lblDialogue.Text = "The N3FJP TCP API could not listen on port " + APIPort + ".";
             }
@@ -47,7 +47,7 @@ namespace ZalleDor
         {
             string value = NetworkLogging.ReadTag(command, "VALUE");
             foreach (Control control in controls)
-                if (command.Contains("<UPDATE>") && control.Name == NetworkLogging.ReadTag(command, "CONTROL")) control.Text = value;
+                if (command.Contains("<UPDATE>") && control.Name.ToUpper() == NetworkLogging.ReadTag(command, "CONTROL").ToUpper()) control.Text = value;
             if (command.Contains("<ACTION>") && value == "ENTER") form.LogTheContact();
             if (command.Contains("<READBMF>"))
             {

@@ -36,7 +36,6 @@ namespace ZalleDor
         private CheckBox chkEnabled = new CheckBox();
         private CheckBox chkSeparateForm = new CheckBox();
         private Button btnOK = new Button();
-        private Button btnCancel = new Button();
 
         public frmSuperCPSettings()
         {
@@ -53,16 +52,12 @@ namespace ZalleDor
             chkSeparateForm.SetBounds(12, 40, 260, 22);
             chkSeparateForm.Text = "Show results on a separate window";
             chkSeparateForm.TabIndex = 1;
-            btnOK.SetBounds(116, 75, 75, 25);
+            btnOK.SetBounds(197, 75, 75, 25);
             btnOK.Text = "OK";
             btnOK.TabIndex = 2;
             btnOK.Click += new EventHandler(btnOK_Click);
-            btnCancel.SetBounds(197, 75, 75, 25);
-            btnCancel.Text = "Cancel";
-            btnCancel.TabIndex = 3;
-            btnCancel.Click += new EventHandler(btnCancel_Click);
             this.ClientSize = new Size(284, 112);
-            this.Controls.AddRange(new Control[] { chkEnabled, chkSeparateForm, btnOK, btnCancel });
+            this.Controls.AddRange(new Control[] { chkEnabled, chkSeparateForm, btnOK });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Name = "frmSuperCPSettings";
             this.Text = "Super Check Partial";
@@ -73,11 +68,6 @@ namespace ZalleDor
             SuperCheckPartial.SCPEnabled = chkEnabled.Checked;
             SuperCheckPartial.showResultsOnSeperateForm = chkSeparateForm.Checked;
             MainWorker.SaveSettings();
-            Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
             Close();
         }
     }

@@ -79,11 +79,6 @@ namespace ZalleDor
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (chkEnabled.Checked && txtURL.Text.Trim() == "")
-            {
-                MessageBox.Show("Please enter the URL of the web score board.", "Web Contest Status Upload", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
             WebContestStatusUploader.UploadEnabled = chkEnabled.Checked;
             WebContestStatusUploader.UploadURL = txtURL.Text.Trim();
             WebContestStatusUploader.UploadMinutes = (int)numMinutes.Value;

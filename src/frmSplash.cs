@@ -23,7 +23,7 @@ namespace ZalleDor
         private void InitializeComponent()
         {
             lblNotice.SetBounds(12, 12, 396, 60);
-            lblNotice.Text = Constants.FullTitle + "\r\n\r\nUnregistered: this copy logs at most 30 contacts until it is registered.";
+            lblNotice.Text = Constants.FullTitle + "\r\n\r\nUnregistered: with more than 30 contacts in the log, this window shows after each contact and the program closes unless it is registered.";
             lblCallsign.SetBounds(12, 85, 90, 20);
             lblCallsign.Text = "Callsign";
             txtCallsign.SetBounds(110, 82, 150, 20);

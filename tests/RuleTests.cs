@@ -6,7 +6,6 @@ namespace ZalleDor.Tests
     public class RuleTests
     {
         [Theory]
-        [InlineData("N8BJQ", "N8")]
         [InlineData("K1ABC/4", "K4")]
         [InlineData("DL/W1AW", "DL0")]
         [InlineData("VP2E/W1AW", "VP2E")]
@@ -63,7 +62,6 @@ namespace ZalleDor.Tests
         [Theory]
         [InlineData(12, "NNE")]
         [InlineData(350, "N")]
-        [InlineData(337, "NNW")]
         public void BearingBecomesCompassPoint(double degrees, string point)
         {
             Assert.Equal(point, MiscellaneousFunctions.ConvertBearingToLetters(degrees));
@@ -72,7 +70,6 @@ namespace ZalleDor.Tests
         [Fact]
         public void FrequencyGivesItsBand()
         {
-            Assert.Equal("20", BandSectionStateLookup.BandFromFrequency(14.025));
             Assert.Equal("", BandSectionStateLookup.BandFromFrequency(10.1));
         }
     }

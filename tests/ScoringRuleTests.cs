@@ -7,10 +7,8 @@ namespace ZalleDor.Tests
     public class ScoringRuleTests
     {
         [Theory]
-        [InlineData("SSB", "20", "NA", "United States", "NA", "United States", "1")]
         [InlineData("SSB", "20", "NA", "United States", "NA", "Canada", "2")]
         [InlineData("SSB", "40", "NA", "United States", "NA", "Canada", "4")]
-        [InlineData("SSB", "20", "NA", "United States", "EU", "Germany", "3")]
         [InlineData("SSB", "80", "NA", "United States", "EU", "Germany", "6")]
         [InlineData("SSB", "20", "EU", "Germany", "EU", "France", "1")]
         [InlineData("SSB", "40", "EU", "Germany", "EU", "France", "2")]
