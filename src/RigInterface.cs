@@ -118,7 +118,7 @@ namespace ZalleDor
 
         public static string ParseMode(string answer)
         {
-            return new string[] { "", "LSB", "USB", "CW", "FM", "AM", "RTTY" }[int.Parse(answer.Substring(2, 1))];
+            return new string[] { "", "LSB", "USB", "CW", "FM", "AM", "RTTY", "CW", "", "RTTY" }[int.Parse(answer.Substring(2, 1))];
         }
 
         public static string ContestMode(string mode)

@@ -26,7 +26,7 @@ namespace ZalleDor
         {
             try
             {
-                if (!UploadURL.StartsWith("http")) throw new WebException("not a web address");
+                if (!UploadURL.StartsWith("http") || !Uri.TryCreate(UploadURL, UriKind.Absolute, out _)) throw new WebException("not a web address");
                 using (WebClient client = new WebClient())
                 {
                     client.UploadValues(UploadURL, "POST", new NameValueCollection { { "call", Variables.userCall }, { "qsos", LabelScore1 }, { "points", LabelScore2 }, { "prefixes", LabelScore3 }, { "score", LabelScore4 } });

@@ -33,7 +33,7 @@ namespace ZalleDor.Tests
         public void CatAnswersGiveFrequencyAndMode()
         {
             Assert.Equal("14.025", RigInterface.ParseFrequency("FA00014025000"));
-            Assert.Equal(new[] { "LSB", "CW", "RTTY" }, new[] { "MD1", "MD3", "MD6" }.Select(RigInterface.ParseMode));
+            Assert.Equal(new[] { "LSB", "CW", "RTTY", "CW" }, new[] { "MD1", "MD3", "MD6", "MD7" }.Select(RigInterface.ParseMode));
             Assert.Equal(new[] { "SSB", "CW", "RTTY" }, new[] { "AM", "CW", "RTTY" }.Select(RigInterface.ContestMode));
         }
 

@@ -1,9 +1,9 @@
-using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 using static ZalleDor.WebContestStatusUploader;
 
@@ -12,12 +12,7 @@ namespace ZalleDor.Tests
     [Collection("UI")]
     public class WatchHistoryBackupTests
     {
-        static string TempFolder()
-        {
-            MainWorker.userPathSettings = Directory.CreateDirectory(Path.GetTempPath() + Guid.NewGuid()).FullName;
-            MainWorker.userPathFile = MainWorker.userPathSettings + "\\CQWPX.db";
-            return MainWorker.userPathSettings + "/";
-        }
+        static string TempFolder() => LogTheContactTests.NewSettingsFolder() + "/";
 
         [Fact]
         public void LoTWUserIsFoundInTheCsv()
@@ -71,6 +66,14 @@ namespace ZalleDor.Tests
             post.Response.Close();
             await upload;
             listener.Stop();
+            TempFolder();
+            while (Application.OpenForms.Count > 0) Application.OpenForms[0].Dispose();
+            Form1 form = new Form1();
+            form.Show();
+            UploadURL = "http://[x";
+            UploadNow();
+            Assert.EndsWith("address", form.Controls["lblDialogue"].Text);
+            form.Dispose();
         }
     }
 }
