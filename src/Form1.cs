@@ -343,9 +343,8 @@ namespace ZalleDor
                 {
                     if (control.Name.Substring(0, 8) == "txtEntry" || control.Name == "lblDialogue" || control.Name == "lblSerialNext")
                     {
-                        Control localControl = control;
-                        controlList.Add(localControl);
-                        localControl.TextChanged += new System.EventHandler(N3FJPTCPControlChange);    // Text changed
+                        controlList.Add(control);
+                        control.TextChanged += new System.EventHandler(N3FJPTCPControlChange);    // Text changed
                     }
                 }
                 if (control.Name == "lblBand" || control.Name == "lblMode")

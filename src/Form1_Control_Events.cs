@@ -801,18 +801,12 @@ namespace ZalleDor
 
             if (txtEntryPrefix.TextLength > 0)
             {
-                bool thisBandButtonIsChecked = false;
-                thisBandButtonIsChecked = true;
-
                 if (lstCountryWorked160.FindStringExact(txtEntryPrefix.Text) > -1)
                 {
                     return;
                 }
 
-                if (thisBandButtonIsChecked)
-                {
-                    lblNew.Visible = true;
-                }
+                lblNew.Visible = true;
             }
         }
 
