@@ -1035,7 +1035,7 @@ namespace ZalleDor
 
         private void lvDXSpot_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == 13)
             {
                 e.Handled = true;
                 lvDXSpot_Click(sender, e);

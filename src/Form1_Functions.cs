@@ -460,7 +460,7 @@ namespace ZalleDor
                     SendRecordToClients(NetworkLogging.ReadTag(message, "FROM"), record);
                     TellTCPClientsAboutFileChange();
                 }
-                else if (NetworkLogging.ReadTag(message, "FROM") == System.Net.Dns.GetHostName() && record.fldStation == NetworkBandAndChat.thisClientName)
+                else if (NetworkLogging.ReadTag(message, "FROM") == Dns.GetHostName() && record.fldStation == NetworkBandAndChat.thisClientName)
                 {
                     TCPEntryVerified = true;
                 }

@@ -12,7 +12,7 @@ namespace ZalleDor
     public static class StringFunctions
     {
         public static void CapitalForce(KeyPressEventArgs e) { e.KeyChar = char.ToUpper(e.KeyChar); }
-        public static int AsciiValueSingleCharacterString(string s) { return (int)s[0]; }
+        public static int AsciiValueSingleCharacterString(string s) { return s[0]; }
 
         public static void NumberForce(KeyPressEventArgs e, bool decimalPoint, bool cutNumbers)
         {
