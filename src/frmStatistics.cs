@@ -32,7 +32,7 @@ namespace ZalleDor
         {
             string[] modes = { "CW", "PH", "DIG" };
             string text = "Band     CW    PH   DIG\r\n";
-            foreach (string band in new string[] { "160", "80", "40", "20", "15", "10" })
+            foreach (string band in BandSectionStateLookup.Bands)
             {
                 text += band.PadRight(5);
                 foreach (string mode in modes)
