@@ -561,13 +561,13 @@ namespace ZalleDor
 
             FormFunctions.SetTextToControl(this, lblDXList, "Prefixes Worked = " + lstCountryWorked160.Items.Count.ToString());
 
-            string tempImportantCommentsText = "";
+            string prefixesWorkedText = "";
             foreach (string wd in lstCountryWorked160.Items)
             {
-                tempImportantCommentsText = tempImportantCommentsText + wd + "  ";
+                prefixesWorkedText = prefixesWorkedText + wd + "  ";
             }
 
-            FormFunctions.SetTextToControl(this, txtPrefix, tempImportantCommentsText);
+            FormFunctions.SetTextToControl(this, txtPrefix, prefixesWorkedText);
         }
 
 
@@ -577,13 +577,13 @@ namespace ZalleDor
 
             FormFunctions.SetTextToControl(this, lblDXList, "Prefixes Worked = " + lstCountryWorked160.Items.Count.ToString());
 
-            string tempImportantCommentsText = "";
+            string prefixesWorkedText = "";
             foreach (string wd in lstCountryWorked160.Items)
             {
-                tempImportantCommentsText = tempImportantCommentsText + wd + "  ";
+                prefixesWorkedText = prefixesWorkedText + wd + "  ";
             }
 
-            FormFunctions.SetTextToControl(this, txtPrefix, tempImportantCommentsText);
+            FormFunctions.SetTextToControl(this, txtPrefix, prefixesWorkedText);
 
         }
 
